@@ -5,6 +5,9 @@ namespace StopWatchClassLib
 {
     public partial class StopWatch : Component
     {
+          private int counterValue;
+          private Thread theThread;      // null while not running
+
           // If this method is started as ONE child thread then it will be
           // polled forever and keep the counterValue incremented.
           public void keepCounting()
@@ -15,6 +18,11 @@ namespace StopWatchClassLib
                   counterValue++;
                   Thread.Sleep(1000);  // means 1000 milliseconds = 1 second
               }
+          }
+          public virtual void startCount()
+          { if ( theThread != null ) return;   // already running: ONE child thread
+            theThread = new Thread(new ThreadStart(keepCounting));
+            theThread.Start();
           }
           public virtual void stopCount()
           { if ( theThread != null ) theThread.Abort();
