@@ -80,6 +80,10 @@ namespace MouseWatcher
 			this.ContextMenu = this.contextMenu1;
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
 			this.Name = "MouseWatcher";
+			// Set before the window is made: set in Load, it made Mono make the window anew, and the
+			// timer's ticks in that gap ran off the form's thread.
+			this.ShowInTaskbar = false;
+			this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
 			this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.MouseWatcher_MouseDown);
 			this.Load += new System.EventHandler(this.MouseWatcher_Load);
 			this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.MouseWatcher_MouseUp);
@@ -99,7 +103,7 @@ namespace MouseWatcher
 		}
 
 		/// <summary>
-		/// Elapsed is raised on a thread-pool thread, since the timer has no SynchronizingObject;
+		/// Elapsed is raised on the form's thread, since the form is the timer's SynchronizingObject;
 		/// the pointer is mapped into client coordinates for the watcher.
 		/// </summary>
 		private void fire(Object sender, ElapsedEventArgs e)
@@ -113,7 +117,6 @@ namespace MouseWatcher
 		private void MouseWatcher_Load(object sender, System.EventArgs e)
 		{
 			// configure the window
-			this.ShowInTaskbar = false;
 			this.TopMost = true;
 			this.SetVisibleCore(true);
 
@@ -131,7 +134,10 @@ namespace MouseWatcher
 
 			theWatcher = new Watcher();
 
-			timer = new System.Timers.Timer(1);
+			// 15 ms, about the system clock's tick on Windows: a shorter interval floods the
+			// message loop, which then never reaches mouse input.
+			timer = new System.Timers.Timer(15);
+			timer.SynchronizingObject = this;
 			timer.Elapsed+=new  ElapsedEventHandler(fire);
 			timer.Start();
 		}
@@ -147,6 +153,9 @@ namespace MouseWatcher
 			newThread.Start();
 		}
 		
+		/// <summary>
+		/// Runs on its own thread; each step's form calls are invoked on the form's thread.
+		/// </summary>
 		private void runAndExit()
 		{
 			// Stops the tracking ticks so they no longer overwrite watchLocation during the exit
@@ -158,18 +167,22 @@ namespace MouseWatcher
 
 			for (r = 0; r < 100; r++)
 			{
-				this.Left = rnd.Next(600);
-				this.Top = rnd.Next(600);
+				this.Invoke(new MethodInvoker(delegate
+				{
+					this.Left = rnd.Next(600);
+					this.Top = rnd.Next(600);
+				}));
 				Thread.Sleep(10);
 			}
 			
 			// then go to the upper corner
 			for (int c = 0; c < 100; c++)
 			{
-				// r is 100 after the first loop, so the window slides diagonally from (100,100) to
-				// (199,199).
-				this.Left = r + c;
-				this.Top = r + c;
+				this.Invoke(new MethodInvoker(delegate
+				{
+					this.Left = r - c;
+					this.Top = r - c;
+				}));
 				Thread.Sleep(10);
 			}
 			
@@ -177,17 +190,20 @@ namespace MouseWatcher
 			// shrink...
 			for (r = 0; r < 50; r++)
 			{
-				theWatcher.watchLocation = new System.Drawing.Point(rnd.Next(100), rnd.Next(100));
-				this.Refresh();
+				this.Invoke(new MethodInvoker(delegate
+				{
+					theWatcher.watchLocation = new System.Drawing.Point(rnd.Next(100), rnd.Next(100));
+					this.Refresh();
 
-				GraphicsPath path = new GraphicsPath();
-				// Insets the ellipse by r on every side: at r = 49 it is a 2x2 circle at (49,49)
-				// inside the 100x100 window.
-				path.AddEllipse(r, r, (this.width-(2*r)), (this.height-(2*r)));
-				this.Region = new Region(path);
+					GraphicsPath path = new GraphicsPath();
+					// Insets the ellipse by r on every side: at r = 49 it is a 2x2 circle at (49,49)
+					// inside the 100x100 window.
+					path.AddEllipse(r, r, (this.width-(2*r)), (this.height-(2*r)));
+					this.Region = new Region(path);
+				}));
 				Thread.Sleep(100);
 			}
-			this.Close();
+			this.Invoke(new MethodInvoker(this.Close));
 		}
 
 		private void moveMenuItem_Click(object sender, System.EventArgs e)
