@@ -8,16 +8,16 @@ namespace Tests
 {
     public class AggressiveGCTest
     {
-        // Runs a built program with a line on its standard input and returns its output lines.
-        internal static string[] Run(string fileName, string arguments)
+        // Runs a built program and returns its output lines; the input, if any, is a line on its standard input.
+        internal static string[] Run(string fileName, string arguments, string input)
         {
             ProcessStartInfo info = new ProcessStartInfo(fileName, arguments);
             info.UseShellExecute = false;
-            info.RedirectStandardInput = true;
+            info.RedirectStandardInput = input != null;
             info.RedirectStandardOutput = true;
             using (Process process = Process.Start(info))
             {
-                process.StandardInput.WriteLine();
+                if (input != null) process.StandardInput.WriteLine(input);
                 string output = process.StandardOutput.ReadToEnd();
                 Assert.True(process.WaitForExit(30000), "the program did not end");
                 return output.Split('\n').Select(l => l.TrimEnd('\r')).Where(l => l != "").ToArray();
@@ -31,7 +31,7 @@ namespace Tests
             DirectoryInfo net48 = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
             string dll = Path.Combine(net48.Parent.Parent.Parent.Parent.FullName,
                 "001_AggressiveGC", "bin", net48.Parent.Name, "net10.0", "AggressiveGC.dll");
-            string[] lines = Run("dotnet", "\"" + dll + "\"");
+            string[] lines = Run("dotnet", "\"" + dll + "\"", null);
 
             Assert.Equal("Object of SampleCls created", lines[0]);
             int[] generations = lines.Where(l => l.StartsWith("Generation Count: "))

@@ -11,7 +11,7 @@ namespace Tests
         {
             // User.exe and ASampleClass.dll are copied beside this assembly by the project reference.
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "User.exe");
-            string[] lines = AggressiveGCTest.Run("mono", "\"" + exe + "\"");
+            string[] lines = AggressiveGCTest.Run("mono", "\"" + exe + "\"", "");
 
             Assert.Equal(new[] { "ASampleClass 1.0.0.0", "Press return when done" }, lines);
         }
