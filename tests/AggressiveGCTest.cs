@@ -18,8 +18,9 @@ namespace Tests
             using (Process process = Process.Start(info))
             {
                 if (input != null) process.StandardInput.WriteLine(input);
-                string output = process.StandardOutput.ReadToEnd();
+                // The output is a few lines, well within the pipe's buffer, so it is read after the end.
                 Assert.True(process.WaitForExit(30000), "the program did not end");
+                string output = process.StandardOutput.ReadToEnd();
                 return output.Split('\n').Select(l => l.TrimEnd('\r')).Where(l => l != "").ToArray();
             }
         }
