@@ -40,6 +40,10 @@ namespace MouseWatcher
 				{
 					components.Dispose();
 				}
+				if (timer != null)
+				{
+					timer.Dispose();
+				}
 			}
 			base.Dispose( disposing );
 		}
@@ -200,6 +204,7 @@ namespace MouseWatcher
 					// inside the 100x100 window.
 					path.AddEllipse(r, r, (this.width-(2*r)), (this.height-(2*r)));
 					this.Region = new Region(path);
+					path.Dispose();
 				}));
 				Thread.Sleep(100);
 			}

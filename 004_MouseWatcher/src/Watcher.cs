@@ -25,10 +25,12 @@ namespace MouseWatcher
         {
             Brush brush = new SolidBrush(Color.Blue);
             g.FillEllipse(brush, 0, 0, 100, 100);
+            brush.Dispose();
 
             brush = new SolidBrush(Color.Wheat);
             g.FillEllipse(brush, 20, 20, 20, 40);
             g.FillEllipse(brush, 60, 20, 20, 40);
+            brush.Dispose();
 
             brush = new SolidBrush(Color.Brown);
             int locationX;
@@ -40,6 +42,7 @@ namespace MouseWatcher
 
             getEyeballLocation(60,20,20,40,out locationX,out locationY);
             g.FillEllipse(brush, locationX,locationY, 10, 10);
+            brush.Dispose();
         }
 
         private void getEyeballLocation(int topX,int topY,int width,int height, out int locationX, out int locationY)
