@@ -65,11 +65,11 @@ namespace MouseWatcher
 																						 this.exitMenuItem,
 																						 this.moveMenuItem});
 			//
-			// exitItem
+			// exitMenuItem
 			//
 			this.exitMenuItem.Index = 0;
 			this.exitMenuItem.Text = "Exit";
-			this.exitMenuItem.Click += new System.EventHandler(this.exitItem_Click);
+			this.exitMenuItem.Click += new System.EventHandler(this.exitMenuItem_Click);
 			//
 			// moveMenuItem
 			//
@@ -151,7 +151,7 @@ namespace MouseWatcher
 			theWatcher.draw(pe.Graphics);
 		}
 
-		private void exitItem_Click(object sender, System.EventArgs e)
+		private void exitMenuItem_Click(object sender, System.EventArgs e)
 		{
 			Thread newThread  = new Thread(new ThreadStart(this.runAndExit));
 			newThread.Start();
