@@ -229,7 +229,7 @@ namespace MouseWatcher
 				Point newLoc = this.PointToScreen(new Point(e.X,e.Y));
 				// Centres the window on the pointer: a pointer at screen (500,300) puts the
 				// top-left corner at (450,250).
-				this.SetBounds(newLoc.X - (int)(this.width/2), newLoc.Y - (int)(this.height/2), this.width, this.height);
+				this.SetBounds(newLoc.X - this.width/2, newLoc.Y - this.height/2, this.width, this.height);
 			}
 		}
 

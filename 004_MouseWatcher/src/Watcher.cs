@@ -48,8 +48,8 @@ namespace MouseWatcher
         private void getEyeballLocation(int topX,int topY,int width,int height, out int locationX, out int locationY)
         {
 
-            int halfWidth = (int)(width / 2.0);
-            int halfHeight = (int)(height / 2.0);
+            int halfWidth = width / 2;
+            int halfHeight = height / 2;
             int middleX = topX + halfWidth;
             int middleY = topY + halfHeight;
             int disX = watchPoint.X - middleX;
